@@ -108,7 +108,7 @@ public class Program
         {
             game.Frame(line);
             var velocity = game.player.GetComponent<Rigidbody2D>().velocity;
-            Console.WriteLine($"player {Show(game.player.transform.position)} velocity ({velocity.x:0.00}, {velocity.y:0.00}) launching {game.player.launching} grabbing {game.player.grabbing} meter {game.meter.gameObject.activeSelf} {game.meter.GetComponent<Slider>().value:0.00} camera {Show(game.camera.transform.position)} drag {Show(game.dragPoint.transform.position)}");
+            Console.WriteLine($"player {Show(game.player.transform.position)} velocity ({velocity.x:0.00}, {velocity.y:0.00}) grabbing {game.player.grabbing} meter {game.meter.gameObject.activeSelf} {game.meter.GetComponent<Slider>().value:0.00} camera {Show(game.camera.transform.position)} drag {Show(game.dragPoint.transform.position)}");
         }
     }
 }

@@ -28,7 +28,7 @@ public record struct Vector3(float x, float y, float z)
     public static Vector3 forward => new(0, 0, 1);
 }
 
-public record struct Quaternion(float x, float y, float z, float w);
+public record struct Quaternion(float z, float w);
 
 public static class Time
 {
@@ -98,7 +98,7 @@ public class Transform : Component
     public Vector3 position;
     float degrees;
 
-    public Quaternion rotation => new(0, 0, Mathf.Sin(degrees * Mathf.PI / 360f), Mathf.Cos(degrees * Mathf.PI / 360f));
+    public Quaternion rotation => new(Mathf.Sin(degrees * Mathf.PI / 360f), Mathf.Cos(degrees * Mathf.PI / 360f));
 
     public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo = Space.Self)
     {

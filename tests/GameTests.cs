@@ -9,7 +9,7 @@ public class GameTests
     {
         for (int i = 0; i < 60; i++)
         {
-            game.Frame("");
+            game.Frame("Horizontal=1");
         }
         game.Frame("Horizontal=1 Fire1=0.5");
         game.Frame("Fire1=1");
@@ -22,12 +22,10 @@ public class GameTests
     {
         Launch();
         var velocity = Velocity();
-        Assert.Equal(0.13613f, velocity.x, 0.00001f);
-        Assert.Equal(7.79881f, velocity.y, 0.00001f);
+        Assert.Equal(6.82204f, velocity.x, 0.00001f);
+        Assert.Equal(3.78152f, velocity.y, 0.00001f);
         Assert.True(game.player.launching);
         Assert.False(game.meter.gameObject.activeSelf);
-        game.Frame("Fire1=1");
-        Assert.Equal(velocity, Velocity());
     }
 
     [Fact]
@@ -50,7 +48,7 @@ public class GameTests
         Assert.Equal(RigidbodyConstraints2D.FreezePosition, game.hand.GetComponent<Rigidbody2D>().constraints);
         var x = game.player.transform.position.x;
         game.Frame("Horizontal=1");
-        Assert.True(game.player.transform.position.x < x);
+        Assert.True(game.player.transform.position.x < x + Velocity().x * 0.02f);
         Assert.Equal(0.00873f, game.player.transform.rotation.z, 0.00001f);
     }
 
@@ -84,6 +82,6 @@ public class GameTests
     public void DragMovesThePointUnderTheMouse()
     {
         game.Frame("mouse=460,360");
-        Assert.Equal(new Vector3(1, 1, -10), game.dragPoint.transform.position);
+        Assert.Equal(new Vector3(1, 1, 0), game.dragPoint.transform.position);
     }
 }

@@ -20,6 +20,8 @@ public class GoToMouseOnDrag : MonoBehaviour
 
     void OnMouseDrag()
     {
-        transform.position = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        var point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        point.z = transform.position.z;
+        transform.position = point;
     }
 }

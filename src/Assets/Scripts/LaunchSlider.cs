@@ -37,7 +37,7 @@ public class LaunchSlider : MonoBehaviour
         if (Input.GetAxis("Fire1") == 1)
         {
             Debug.Log("Launching 0");
-            player.GetComponent<Launcher>().Launch(GetComponent<Slider>().value, transform.rotation.z);
+            player.GetComponent<Launcher>().Launch(GetComponent<Slider>().value, Mathf.Atan2(transform.rotation.z, transform.rotation.w));
             Debug.Log("Launching 1");
             FindObjectOfType<Launcher>().launching = true;
             Debug.Log("Launching 2");
