@@ -5,7 +5,7 @@ namespace UnityEngine.UI;
 
 public class Slider : MonoBehaviour
 {
-    public float minValue = 0f;
+    public float minValue;
     public float maxValue = 1f;
 
     public float value { get; set => field = Math.Clamp(value, minValue, maxValue); }

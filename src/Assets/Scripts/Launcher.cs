@@ -91,10 +91,10 @@ public class Launcher : MonoBehaviour
         }
     }
 
-    public void Launch(float power, float rotatez)
+    public void Launch(float power, float halfAngle)
     {
-        Debug.Log(rotatez);
-        GetComponent<Rigidbody2D>().velocity = new Vector2(power * powerMultiplier * Mathf.Cos(2 * rotatez + Mathf.PI / 2), power * powerMultiplier * Mathf.Sin(2 * rotatez + Mathf.PI / 2));
+        Debug.Log(halfAngle);
+        GetComponent<Rigidbody2D>().velocity = new Vector2(power * powerMultiplier * Mathf.Cos(2 * halfAngle + Mathf.PI / 2), power * powerMultiplier * Mathf.Sin(2 * halfAngle + Mathf.PI / 2));
         launchSlider.gameObject.SetActive(false);
         Ungrab();
     }
